@@ -1,7 +1,20 @@
 // Stand-ins for the plugin's host, not to be had here: the mod loader (BepInEx, IL2CPP edition),
-// GTFO-API, Unity and the game, with only the members that the plugin uses.
+// GTFO-API, Unity and the game, with only the members that the plugin uses. Run, it loads the
+// plugin dll, sets the session seed and spawns an enemy for each ID, as the host does.
 using System.Reflection;
 using System.Text.Json;
+using BepInEx.IL2CPP;
+using Enemies;
+
+var plugin = Assembly.LoadFrom(args[0]).GetTypes().First(type => type.IsSubclassOf(typeof(BasePlugin)));
+((BasePlugin)Activator.CreateInstance(plugin)!).Load();
+LevelGeneration.Builder.SetSessionIDSeed(int.Parse(args[1]));
+foreach (var id in args[2..].Select(uint.Parse))
+{
+    EnemyAgent agent = new() { EnemyDataID = id };
+    new EnemyLocomotion { m_agent = agent }.InitController();
+    Console.WriteLine($"{id} {agent.transform.localScale.x} {agent.ModelRef.m_headBone.localScale.x}");
+}
 
 namespace HarmonyLib
 {
