@@ -26,8 +26,7 @@ public class Loader : BasePlugin
         Log.LogMessage($"Loading Bobbleheads");
         // The Harmony ID reuses the mod name. Only SetupPatches is patched, so other patch classes
         // need their own PatchAll call.
-        var h = new Harmony(MODNAME);
-        h.PatchAll(typeof(SetupPatches));
+        new Harmony(MODNAME).PatchAll(typeof(SetupPatches));
 
         Log.LogMessage($"Loaded Bobbleheads");
     }
