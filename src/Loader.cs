@@ -23,11 +23,11 @@ public class Loader : BasePlugin
     {
         Logger = Log;
 
-        Log.LogMessage($"Loading Bobbleheads");
+        Log.LogMessage("Loading Bobbleheads");
         // The Harmony ID reuses the mod name. Only SetupPatches is patched, so other patch classes
         // need their own PatchAll call.
         new Harmony(MODNAME).PatchAll(typeof(SetupPatches));
 
-        Log.LogMessage($"Loaded Bobbleheads");
+        Log.LogMessage("Loaded Bobbleheads");
     }
 }
